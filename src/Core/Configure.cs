@@ -8,9 +8,10 @@ namespace WPPStarter
 
         internal void Parse(string[] args)
         {
+            int i = 0;
             try
             {
-                for (int i = 0; i < args.Length; i++)
+                for (; i < args.Length; i++)
                 {
                     if (args[i] == "--help" || args[i] == "-h")
                     {
@@ -36,15 +37,15 @@ namespace WPPStarter
             }
             catch (IndexOutOfRangeException)
             {
-                throw new InvalidArgumentException(string.Format("Invalid argument: '{0}'", args[0]));
+                throw new InvalidArgumentException(string.Format("Invalid argument: '{0}'", args[i - 1]));
             }
             catch (FormatException)
             {
-                throw new InvalidArgumentException(string.Format("Invalid argument: '{0}'", args[0]));
+                throw new InvalidArgumentException(string.Format("Invalid argument: '{0}'", args[i - 1]));
             }
             catch (ArgumentNullException)
             {
-                throw new InvalidArgumentException(string.Format("Invalid argument: '{0}'", args[0]));
+                throw new InvalidArgumentException(string.Format("Invalid argument: '{0}'", args[i - 1]));
             }
         }
         public string ApachePath { get; internal set; } = @"C:\PromiseApp\webserver\apache";

@@ -46,11 +46,11 @@ namespace WPPStarter
             string confName;
             if (conf.DoesOpenSecure)
             {
-                confName = @"conf\extra\httpd-ssl.conf";
+                confName = System.IO.Path.Combine("conf", "extra", "httpd-ssl.conf");
             }
             else
             {
-                confName = @"conf\httpd.conf";
+                confName = System.IO.Path.Combine("conf", "httpd.conf");
             }
 
             var conf_path = System.IO.Path.Combine(conf.ApachePath, confName);
