@@ -23,15 +23,6 @@ namespace WPPStarter
             return File.ReadAllText(opened).Trim();
         }
 
-        private static string Apache(string confName, string text)
-        {
-            var apache = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            var path = Path.Combine(apache, confName);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
-            return apache;
-        }
-
         [Fact]
         public void OpensEdgeAtThePortApacheListensOn()
         {
@@ -43,7 +34,9 @@ namespace WPPStarter
         [Fact]
         public void CommentedOutListenGivesTheDefaultPort()
         {
-            var apache = Apache(Path.Combine("conf", "httpd.conf"), "#Listen 8080\n");
+            var apache = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(Path.Combine(apache, "conf"));
+            File.WriteAllText(Path.Combine(apache, "conf", "httpd.conf"), "#Listen 8080\n");
             Assert.Equal("http://localhost:80", Open("-s", "false", "-a", apache));
         }
 
