@@ -18,11 +18,11 @@ namespace WPPStarter
 
         internal void OpenEdgeWithUrl(string url)
         {
-            Process s = new Process() { StartInfo = { UseShellExecute = false, CreateNoWindow = true } };
+            Process process = new Process() { StartInfo = { UseShellExecute = false, CreateNoWindow = true } };
             Trace.WriteLine("WPPStarter: Opening Edge " + url);
-            s.StartInfo.FileName = "cmd";
-            s.StartInfo.Arguments = "/c start microsoft-edge:" + url;
-            s.Start();
+            process.StartInfo.FileName = "cmd";
+            process.StartInfo.Arguments = "/c start microsoft-edge:" + url;
+            process.Start();
         }
         internal void OpenUrl(string url)
         {
